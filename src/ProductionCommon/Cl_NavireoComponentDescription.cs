@@ -1,0 +1,49 @@
+namespace ProductionCommon
+{
+    public class Cl_NavireoComponentDescription
+    {
+        public static string ProgramName { get { return "inDodatki - Produkcja (start)"; } }
+    }
+
+    public class Cl_NavireoLicense : elmeTia.Utilities.Utilities.I_LicenseDetails
+    {
+
+        public string LicenseName
+        {
+            get { return "inProdukcjaStartNAV"; }
+        }
+
+        public int ProgramId
+        {
+            get { return 26; }
+        }
+
+        public System.Collections.Generic.IEnumerable<string> Scripts
+        {
+            get
+            {
+                return new System.Collections.Generic.List<string>
+                {
+                    "KontrahentS.sql",
+                    "TowarS.sql",
+                    "inProdukcjaTypesS.sql",
+                    "inProdukcjaTS.sql",
+                    "inProdukcjaFS.sql",
+                    "inProdukcjaWS.sql",
+                    "inProdukcjaInsertS.sql",
+                    "inProdukcjaSPS.sql",
+                    "inProdukcjaTRS.sql",
+                    "ProductionOrdersS.sql",
+                    "ReportsS.sql"
+                };
+            }
+        }
+
+        public elmeTia.Utilities.MultiSystem.Utilities.E_SystemType System
+        {
+           get { return elmeTia.Utilities.MultiSystem.Utilities.E_SystemType.Navireo; }
+        }
+
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace ProductionCommon
+{
+    public interface I_ReloadForm
+    {
+        bool ParameterChanged();
+
+        void ReloadPanel();
+    }
+}

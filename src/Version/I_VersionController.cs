@@ -1,0 +1,9 @@
+using System;
+
+namespace ProductionCommon.Version
+{
+    internal interface I_VersionController
+    {
+        string GetProgramVersion();
+    }
+}
