@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 using DevExpress.XtraGrid;
 using elmeTia.Utilities;
-using elmeTia.Controls.Grid;
 
 namespace elmeTia.Warianty
 {

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraPrinting;
 
 using elmeTia.Utilities;
 using elmeTia.Controls;
-using ProductionCommon.Cl_Common;
-using elmeTia.Controls.Grid;
 
 namespace elmeTia
 {

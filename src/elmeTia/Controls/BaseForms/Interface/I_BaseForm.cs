@@ -1,0 +1,6 @@
+namespace elmeTia.Controls.BaseForms.Interface
+{
+    public interface I_BaseForm
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace elmeTia.Utilities
+{
+    public enum E_WhitespaceCharacterType
+    {
+        None,
+
+        Middle
+    }
+}

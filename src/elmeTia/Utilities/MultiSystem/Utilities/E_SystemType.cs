@@ -1,0 +1,9 @@
+namespace elmeTia.Utilities.MultiSystem.Utilities
+{
+    public enum E_SystemType
+    {
+        Subiekt,
+
+        Navireo
+    }
+}

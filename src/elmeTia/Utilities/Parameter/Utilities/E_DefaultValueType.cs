@@ -1,0 +1,7 @@
+namespace elmeTia.Utilities.Parameter.Utilities
+{
+    public enum E_DefaultValueType
+    {
+        DatabaseOnly
+    }
+}

@@ -1,0 +1,162 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraGrid.Views.Grid;
+using elmeTia;
+using elmeTia.Controls.ViewControl.View;
+using elmeTia.Warianty;
+using ProductionCommon.Example;
+using Xunit;
+
+namespace ProductionCommon.Tests
+{
+    public class Cl_WariantTest
+    {
+        private static string[] Nazwy()
+        {
+            return new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows.Cast<DataRow>().Select(r => (string)r["gw_nazwa"]).ToArray();
+        }
+
+        // Wariant zapisany tak, jak zapisuje go edytor: kopia układu ekranu z ukrytą kolumną.
+        private static int DodajWariant(GridView vrpWidok, string vrpNazwa, string vrpUkryjPole)
+        {
+            GridView vrlWidok = new GridView();
+            vrlWidok.Assign(vrpWidok, false);
+            vrlWidok.Columns[vrpUkryjPole].Visible = false;
+            MemoryStream vrlUklad = new MemoryStream();
+            vrlWidok.SaveLayoutToStream(vrlUklad);
+
+            int vrlPodstawowy = (int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"];
+            Cl_Wariant vrlWariant = new Cl_Wariant(vrlPodstawowy, true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Ustawienia = vrlUklad.GetBuffer() };
+            return vrlWariant.Zapisz();
+        }
+
+        [Fact]
+        public void PierwszeUzycieZapisujePodstawowyPotemWczytujeWybranyWariant()
+        {
+            using (new Cl_Baza())
+            {
+                using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+                {
+                    vrlOkno.Show();
+                    Assert.Equal(new[] { "Podstawowy" }, Nazwy());
+
+                    int vrlId = DodajWariant(vrlOkno.Zlecenia.Widok, "Bez kontrahenta", "kh_nazwa");
+                    new Cl_Wariant((int)E_Modul.Zlecenia, 1).UstawBiezacyWariant(vrlId, true);
+                }
+
+                using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+                {
+                    vrlOkno.Show();
+                    Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+                    Assert.True(vrlOkno.Zlecenia.Widok.Columns["zl_numer"].Visible);
+                }
+            }
+        }
+
+        [Fact]
+        public void WyborZMenuZmieniaUkladTabeli()
+        {
+            using (new Cl_Baza())
+            using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+            {
+                vrlOkno.Show();
+                Assert.Equal("Warianty(Podstawowy)", vrlOkno.Warianty.Caption);
+                DodajWariant(vrlOkno.Zlecenia.Widok, "Bez kontrahenta", "kh_nazwa");
+                vrlOkno.Zlecenia.PodepnijWarianty(vrlOkno.Warianty);
+
+                BarCheckItem[] vrlPozycje = vrlOkno.Warianty.LinksPersistInfo.Cast<LinkPersistInfo>().Select(l => (BarCheckItem)l.Item).ToArray();
+                Assert.Equal(new[] { "Podstawowy", "Bez kontrahenta" }, vrlPozycje.Select(p => p.Caption).ToArray());
+                Assert.True(vrlPozycje[0].Checked);
+
+                vrlPozycje[1].PerformClick();
+                Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+                Assert.Equal("Warianty(Bez kontrahenta)", vrlOkno.Warianty.Caption);
+                Assert.False(vrlPozycje[0].Checked);
+
+                vrlPozycje[0].PerformClick();
+                Assert.True(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+            }
+        }
+
+        [Fact]
+        public void ListaDodajeWariantEdytoremIOdmawiaUsunieciaPodstawowego()
+        {
+            using (new Cl_Baza())
+            using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+            using (Cl_Okna vrlOkna = new Cl_Okna())
+            {
+                vrlOkno.Show();
+                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantDodaj").PerformClick())
+                    .Gdy<Frm_Wariant>(w =>
+                    {
+                        Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa").Text = "Wąski";
+                        Cl_Okna.Kontrolka<MemoEdit>(w, "frtxtOpis").Text = "Bez kontrahenta";
+                        Cl_Okna.Kontrolka<ComboBoxEdit>(w, "frintZasieg").SelectedIndex = 1;
+                        ((GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(w, "grcGrid").MainView).Columns["kh_nazwa"].Visible = false;
+                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                    })
+                    .Komunikat(DialogResult.OK)
+                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kontrolka<SimpleButton>(w, "btnZamknij").PerformClick())
+                    .Gdy<Frm_WariantLista>(l =>
+                    {
+                        GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
+                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Podstawowy");
+                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick();
+                    })
+                    .Komunikat(DialogResult.OK)
+                    .Gdy<Frm_WariantLista>(l => l.Close());
+
+                vrlOkno.Zlecenia.PokazEdytorWariantow();
+
+                Assert.True(vrlOkna.Wykonane);
+                Assert.Equal(new[] { "Zapisano wariant", "Nie można usunąć wariantu podstawowego." }, vrlOkna.Komunikaty);
+                Assert.Equal(new[] { "Podstawowy", "Wąski" }, Nazwy());
+                Assert.Equal(2, vrlOkno.Warianty.LinksPersistInfo.Count);
+
+                ((BarCheckItem)vrlOkno.Warianty.LinksPersistInfo[1].Item).PerformClick();
+                Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+            }
+        }
+
+        [Fact]
+        public void EdytorOdmawiaPustejIZajetejNazwy()
+        {
+            string vrlBlad = null;
+            using (new Cl_Baza())
+            using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+            using (Cl_Okna vrlOkna = new Cl_Okna())
+            {
+                vrlOkno.Show();
+                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantDodaj").PerformClick())
+                    .Gdy<Frm_Wariant>(w =>
+                    {
+                        Cl_Okna.Kontrolka<MemoEdit>(w, "frtxtOpis").Text = "Opis";
+                        Cl_Okna.Kontrolka<ComboBoxEdit>(w, "frintZasieg").SelectedIndex = 0;
+                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                        DXErrorProvider vrlBledy = (DXErrorProvider)typeof(Frm_Wariant).GetField("epvError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
+                        vrlBlad = vrlBledy.GetError(Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa"));
+
+                        Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa").Text = "Podstawowy";
+                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                    })
+                    .Gdy<Form>(m => m.DialogResult = DialogResult.OK, "MessageBoxForm")
+                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kontrolka<SimpleButton>(w, "btnZamknij").PerformClick())
+                    .Komunikat(DialogResult.Yes)
+                    .Gdy<Frm_WariantLista>(l => l.Close());
+
+                vrlOkno.Zlecenia.PokazEdytorWariantow();
+
+                Assert.True(vrlOkna.Wykonane);
+                Assert.Equal("Należy wpisać nazwę wariantu", vrlBlad);
+                Assert.Equal(new[] { "Nie zapisano zmian w wariancie. Na pewno zamknąć?" }, vrlOkna.Komunikaty);
+                Assert.Equal(new[] { "Podstawowy" }, Nazwy());
+            }
+        }
+    }
+}
