@@ -118,8 +118,42 @@ namespace ProductionCommon.Tests
                 Assert.Equal(new[] { "Zapisano wariant", "Nie można usunąć wariantu podstawowego." }, vrlOkna.Komunikaty);
                 Assert.Equal(new[] { "Podstawowy", "Wąski" }, Nazwy());
                 Assert.Equal(2, vrlOkno.Warianty.LinksPersistInfo.Count);
+                Assert.True(((BarCheckItem)vrlOkno.Warianty.LinksPersistInfo[0].Item).Checked);
 
                 ((BarCheckItem)vrlOkno.Warianty.LinksPersistInfo[1].Item).PerformClick();
+                Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+            }
+        }
+
+        [Fact]
+        public void ListaUstawiaBiezacyIUsuwaDopieroPoPotwierdzeniu()
+        {
+            using (new Cl_Baza())
+            using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+            using (Cl_Okna vrlOkna = new Cl_Okna())
+            {
+                vrlOkno.Show();
+                DodajWariant(vrlOkno.Zlecenia.Widok, "Bez kontrahenta", "kh_nazwa");
+                DodajWariant(vrlOkno.Zlecenia.Widok, "Bez daty", "zl_data");
+                vrlOkna.Gdy<Frm_WariantLista>(l =>
+                    {
+                        GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
+                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez kontrahenta");
+                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnUstawJakoBiezacy").PerformClick();
+                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez daty");
+                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick();
+                    })
+                    .Komunikat(DialogResult.No)
+                    .Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick())
+                    .Komunikat(DialogResult.Yes)
+                    .Gdy<Frm_WariantLista>(l => l.Close());
+
+                vrlOkno.Zlecenia.PokazEdytorWariantow();
+
+                Assert.True(vrlOkna.Wykonane);
+                Assert.Equal(new[] { "Czy na pewno usunąć\nwybrany wariant?", "Czy na pewno usunąć\nwybrany wariant?" }, vrlOkna.Komunikaty);
+                Assert.Equal(new[] { "Podstawowy", "Bez kontrahenta" }, Nazwy());
+                Assert.Equal("Warianty(Bez kontrahenta)", vrlOkno.Warianty.Caption);
                 Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
             }
         }

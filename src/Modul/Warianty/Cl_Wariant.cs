@@ -497,6 +497,7 @@ namespace elmeTia.Warianty
             Form.ShowDialog();
             WczytajWariant();
             WypelnijWariantyNaBarSubitem(false);
+            UstawBiezacyWariantNaKontrolce();
             return 0;
         }
 

@@ -521,6 +521,14 @@ namespace DevExpress.XtraGrid.Views.Base
             Form owner = GridControl != null ? GridControl.FindForm() : null;
             if (owner != null)
             {
+                ColumnsCustomizationForm form = customizationForm;
+                owner.VisibleChanged += (s, e) =>
+                {
+                    if (!owner.Visible && !form.IsDisposed)
+                    {
+                        form.Close();
+                    }
+                };
                 customizationForm.Show(owner);
             }
             else
