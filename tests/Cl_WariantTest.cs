@@ -9,6 +9,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
 using elmeTia;
 using elmeTia.Controls.ViewControl.View;
+using elmeTia.Utilities;
 using elmeTia.Warianty;
 using ProductionCommon.Example;
 using Xunit;
@@ -23,7 +24,7 @@ namespace ProductionCommon.Tests
         }
 
         // Wariant zapisany tak, jak zapisuje go edytor: kopia układu ekranu z ukrytą kolumną.
-        private static int DodajWariant(GridView vrpWidok, string vrpNazwa, string vrpUkryjPole)
+        private static int DodajWariant(GridView vrpWidok, string vrpNazwa, string vrpUkryjPole, bool vrpDomyslny = false)
         {
             GridView vrlWidok = new GridView();
             vrlWidok.Assign(vrpWidok, false);
@@ -32,7 +33,7 @@ namespace ProductionCommon.Tests
             vrlWidok.SaveLayoutToStream(vrlUklad);
 
             int vrlPodstawowy = (int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"];
-            Cl_Wariant vrlWariant = new Cl_Wariant(vrlPodstawowy, true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Ustawienia = vrlUklad.GetBuffer() };
+            Cl_Wariant vrlWariant = new Cl_Wariant(vrlPodstawowy, true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Domyslny = vrpDomyslny, Ustawienia = vrlUklad.GetBuffer() };
             return vrlWariant.Zapisz();
         }
 
@@ -48,13 +49,23 @@ namespace ProductionCommon.Tests
 
                     int vrlId = DodajWariant(vrlOkno.Zlecenia.Widok, "Bez kontrahenta", "kh_nazwa");
                     new Cl_Wariant((int)E_Modul.Zlecenia, 1).UstawBiezacyWariant(vrlId, true);
+                    DodajWariant(vrlOkno.Zlecenia.Widok, "Bez daty", "zl_data", true);
                 }
 
                 using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
                 {
                     vrlOkno.Show();
                     Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
-                    Assert.True(vrlOkno.Zlecenia.Widok.Columns["zl_numer"].Visible);
+                    Assert.True(vrlOkno.Zlecenia.Widok.Columns["zl_data"].Visible);
+                }
+
+                // Użytkownik bez wybranego wariantu dostaje publiczny domyślny.
+                Cl_ProgramProperties.User = new Cl_User { Id = 2, FullName = "Anna Nowak" };
+                using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+                {
+                    vrlOkno.Show();
+                    Assert.True(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+                    Assert.False(vrlOkno.Zlecenia.Widok.Columns["zl_data"].Visible);
                 }
             }
         }

@@ -11,8 +11,6 @@ namespace SqlServerStandIn
 {
     internal sealed class Cl_TdsPolaczenie
     {
-        private static readonly bool vrcSledzenie = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
-
         private readonly TcpClient vrcKlient;
         private readonly Cl_Baza vrcBaza;
         private readonly int vrcSpid;
@@ -51,11 +49,9 @@ namespace SqlServerStandIn
                             Rpc(vrlKomunikat, vrlOdpowiedz);
                             break;
                         case 0x06:
-                            Sledz("attention " + vrcSpid);
                             vrlOdpowiedz.Done(0xFD, 0x20, 0, 0);
                             break;
                         default:
-                            Sledz("message type 0x" + vrlTyp.ToString("X2") + " answered with DONE");
                             vrlOdpowiedz.Done(0xFD, 0, 0, 0);
                             break;
                     }
@@ -73,14 +69,6 @@ namespace SqlServerStandIn
             finally
             {
                 vrcKlient.Close();
-            }
-        }
-
-        private static void Sledz(string vrpTekst)
-        {
-            if (vrcSledzenie)
-            {
-                Console.Error.WriteLine(vrpTekst);
             }
         }
 
@@ -195,7 +183,6 @@ namespace SqlServerStandIn
                 vrlWersja = 0x74000004;
             }
             vrlRozmiar = vrlRozmiar <= 0 ? 4096 : Math.Max(512, Math.Min(32767, vrlRozmiar));
-            Sledz("login " + vrcSpid + ": database " + vrlBaza + ", packet size " + vrlRozmiar + ", TDS 0x" + vrlWersja.ToString("X8"));
             vrpOdpowiedz.EnvChange(1, vrlBaza, "master");
             vrpOdpowiedz.EnvChangeKolacja();
             vrpOdpowiedz.LoginAck(vrlWersja);
@@ -232,11 +219,6 @@ namespace SqlServerStandIn
 
         private void Wykonaj(string vrpNazwa, List<Cl_Parametr> vrpParametry, Cl_TdsZapis vrpOdpowiedz)
         {
-            if (vrcSledzenie)
-            {
-                Sledz("rpc " + vrcSpid + ": " + vrpNazwa + string.Concat(vrpParametry.Select(p => " " + p.Nazwa + "="
-                    + (p.Wartosc is byte[] ? "byte[" + ((byte[])p.Wartosc).Length + "]" : p.Wartosc ?? "NULL") + ((p.Status & 1) != 0 ? " OUT" : ""))));
-            }
             if (vrpNazwa.StartsWith("#", StringComparison.Ordinal))
             {
                 vrpOdpowiedz.Done(0xFE, 0, 0, 0);
@@ -250,7 +232,6 @@ namespace SqlServerStandIn
             catch (Exception vrlWyjatek)
             {
                 Cl_BladSql vrlBlad = vrlWyjatek as Cl_BladSql;
-                Sledz("error: " + vrlWyjatek.Message);
                 vrpOdpowiedz.Blad(vrlBlad != null ? vrlBlad.Numer : 50000, 16, vrlWyjatek.Message, vrpNazwa);
                 vrpOdpowiedz.Done(0xFE, 0x02, 0, 0);
                 return;

@@ -112,14 +112,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (newSource)
             {
                 focused = 0;
-                IList list = DataList;
-                if (list != null && Columns.Count == 0)
-                {
-                    foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(list))
-                    {
-                        Columns.Add(new GridColumn { Name = "col" + pd.Name, FieldName = pd.Name, Caption = pd.Name, Visible = true });
-                    }
-                }
             }
             if (IsMainView)
             {
