@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.XtraEditors;
 using ProductionCommon.Example;
 using Xunit;
 
@@ -33,8 +32,8 @@ namespace ProductionCommon.Tests
                         vrlPodglad = true;
                         p.Close();
                     });
-                Cl_Okna.Kontrolka<SimpleButton>(vrlOkno, "btnEksport").PerformClick();
-                Cl_Okna.Kontrolka<SimpleButton>(vrlOkno, "btnDrukuj").PerformClick();
+                Cl_Okna.Kliknij(vrlOkno, "btnEksport");
+                Cl_Okna.Kliknij(vrlOkno, "btnDrukuj");
                 Assert.True(vrlOkna.Wykonane);
             }
 

@@ -53,6 +53,11 @@ namespace ProductionCommon.Tests
             return (T)vrpOkno.Controls.Find(vrpNazwa, true).Single();
         }
 
+        public static void Kliknij(Control vrpOkno, string vrpNazwa)
+        {
+            Kontrolka<SimpleButton>(vrpOkno, vrpNazwa).PerformClick();
+        }
+
         private void Tick(object sender, EventArgs e)
         {
             Form vrlWierzch = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);

@@ -103,22 +103,22 @@ namespace ProductionCommon.Tests
             using (Cl_Okna vrlOkna = new Cl_Okna())
             {
                 vrlOkno.Show();
-                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantDodaj").PerformClick())
+                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kliknij(l, "btnWariantDodaj"))
                     .Gdy<Frm_Wariant>(w =>
                     {
                         Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa").Text = "Wąski";
                         Cl_Okna.Kontrolka<MemoEdit>(w, "frtxtOpis").Text = "Bez kontrahenta";
                         Cl_Okna.Kontrolka<ComboBoxEdit>(w, "frintZasieg").SelectedIndex = 1;
                         ((GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(w, "grcGrid").MainView).Columns["kh_nazwa"].Visible = false;
-                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                        Cl_Okna.Kliknij(w, "btnSave");
                     })
                     .Komunikat(DialogResult.OK)
-                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kontrolka<SimpleButton>(w, "btnZamknij").PerformClick())
+                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kliknij(w, "btnZamknij"))
                     .Gdy<Frm_WariantLista>(l =>
                     {
                         GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
                         vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Podstawowy");
-                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick();
+                        Cl_Okna.Kliknij(l, "btnWariantUsun");
                     })
                     .Komunikat(DialogResult.OK)
                     .Gdy<Frm_WariantLista>(l => l.Close());
@@ -150,12 +150,12 @@ namespace ProductionCommon.Tests
                     {
                         GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
                         vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez kontrahenta");
-                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnUstawJakoBiezacy").PerformClick();
+                        Cl_Okna.Kliknij(l, "btnUstawJakoBiezacy");
                         vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez daty");
-                        Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick();
+                        Cl_Okna.Kliknij(l, "btnWariantUsun");
                     })
                     .Komunikat(DialogResult.No)
-                    .Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantUsun").PerformClick())
+                    .Gdy<Frm_WariantLista>(l => Cl_Okna.Kliknij(l, "btnWariantUsun"))
                     .Komunikat(DialogResult.Yes)
                     .Gdy<Frm_WariantLista>(l => l.Close());
 
@@ -178,20 +178,20 @@ namespace ProductionCommon.Tests
             using (Cl_Okna vrlOkna = new Cl_Okna())
             {
                 vrlOkno.Show();
-                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kontrolka<SimpleButton>(l, "btnWariantDodaj").PerformClick())
+                vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kliknij(l, "btnWariantDodaj"))
                     .Gdy<Frm_Wariant>(w =>
                     {
                         Cl_Okna.Kontrolka<MemoEdit>(w, "frtxtOpis").Text = "Opis";
                         Cl_Okna.Kontrolka<ComboBoxEdit>(w, "frintZasieg").SelectedIndex = 0;
-                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                        Cl_Okna.Kliknij(w, "btnSave");
                         DXErrorProvider vrlBledy = (DXErrorProvider)typeof(Frm_Wariant).GetField("epvError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
                         vrlBlad = vrlBledy.GetError(Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa"));
 
                         Cl_Okna.Kontrolka<TextEdit>(w, "frtxtNazwa").Text = "Podstawowy";
-                        Cl_Okna.Kontrolka<SimpleButton>(w, "btnSave").PerformClick();
+                        Cl_Okna.Kliknij(w, "btnSave");
                     })
                     .Gdy<Form>(m => m.DialogResult = DialogResult.OK, "MessageBoxForm")
-                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kontrolka<SimpleButton>(w, "btnZamknij").PerformClick())
+                    .Gdy<Frm_Wariant>(w => Cl_Okna.Kliknij(w, "btnZamknij"))
                     .Komunikat(DialogResult.Yes)
                     .Gdy<Frm_WariantLista>(l => l.Close());
 
