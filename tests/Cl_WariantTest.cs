@@ -37,6 +37,12 @@ namespace ProductionCommon.Tests
             return vrlWariant.Zapisz();
         }
 
+        private static void Zaznacz(Frm_WariantLista vrpLista, string vrpNazwa)
+        {
+            GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(vrpLista, "grcWarianty").MainView;
+            vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], vrpNazwa);
+        }
+
         [Fact]
         public void PierwszeUzycieZapisujePodstawowyPotemWczytujeWybranyWariant()
         {
@@ -116,8 +122,7 @@ namespace ProductionCommon.Tests
                     .Gdy<Frm_Wariant>(w => Cl_Okna.Kliknij(w, "btnZamknij"))
                     .Gdy<Frm_WariantLista>(l =>
                     {
-                        GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
-                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Podstawowy");
+                        Zaznacz(l, "Podstawowy");
                         Cl_Okna.Kliknij(l, "btnWariantUsun");
                     })
                     .Komunikat(DialogResult.OK)
@@ -148,10 +153,9 @@ namespace ProductionCommon.Tests
                 DodajWariant(vrlOkno.Zlecenia.Widok, "Bez daty", "zl_data");
                 vrlOkna.Gdy<Frm_WariantLista>(l =>
                     {
-                        GridView vrlLista = (GridView)Cl_Okna.Kontrolka<Cl_ViewGrid>(l, "grcWarianty").MainView;
-                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez kontrahenta");
+                        Zaznacz(l, "Bez kontrahenta");
                         Cl_Okna.Kliknij(l, "btnUstawJakoBiezacy");
-                        vrlLista.FocusedRowHandle = vrlLista.LocateByValue(0, vrlLista.Columns["gw_nazwa"], "Bez daty");
+                        Zaznacz(l, "Bez daty");
                         Cl_Okna.Kliknij(l, "btnWariantUsun");
                     })
                     .Komunikat(DialogResult.No)

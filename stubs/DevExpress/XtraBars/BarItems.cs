@@ -162,15 +162,6 @@ namespace DevExpress.XtraBars
             this.changed = changed;
         }
 
-        public void AddRange(LinkPersistInfo[] links)
-        {
-            foreach (LinkPersistInfo link in links)
-            {
-                Items.Add(link);
-            }
-            changed();
-        }
-
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);

@@ -37,14 +37,6 @@ namespace DevExpress.XtraBars
             this.owner = owner;
         }
 
-        public void AddRange(Bar[] bars)
-        {
-            foreach (Bar bar in bars)
-            {
-                Add(bar);
-            }
-        }
-
         protected override void InsertItem(int index, Bar item)
         {
             base.InsertItem(index, item);
@@ -77,14 +69,6 @@ namespace DevExpress.XtraBars
         internal BarManagerItems(BarManager owner)
         {
             this.owner = owner;
-        }
-
-        public void AddRange(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                Add(item);
-            }
         }
 
         protected override void InsertItem(int index, BarItem item)

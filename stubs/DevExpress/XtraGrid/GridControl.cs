@@ -105,10 +105,9 @@ namespace DevExpress.XtraGrid
                 {
                     ViewCollection.AddRange(new[] { value });
                     value.GridControl = this;
-                    ColumnView cv = value as ColumnView;
-                    if (cv != null)
+                    if (View != null)
                     {
-                        cv.OnDataChanged(true);
+                        View.OnDataChanged(true);
                     }
                 }
                 Invalidate();
@@ -126,10 +125,9 @@ namespace DevExpress.XtraGrid
                 dataList = value as IList ?? (ls != null ? ls.GetList() : null);
                 Hook(true);
                 topRow = 0;
-                ColumnView cv = mainView as ColumnView;
-                if (cv != null)
+                if (View != null)
                 {
-                    cv.OnDataChanged(true);
+                    View.OnDataChanged(true);
                 }
                 Invalidate();
             }

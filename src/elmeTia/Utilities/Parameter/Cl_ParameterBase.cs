@@ -10,15 +10,8 @@ namespace elmeTia.Utilities.Parameter
 {
     public abstract class Cl_ParameterBase
     {
-        private class Cl_Parametr
-        {
-            public string Opis;
-            public object Domyslna;
-            public E_DefaultValueType Rodzaj;
-        }
-
         private readonly int vrcProgramId;
-        private readonly Dictionary<string, Cl_Parametr> vrcParametry = new Dictionary<string, Cl_Parametr>();
+        private readonly Dictionary<string, object> vrcDomyslne = new Dictionary<string, object>();
 
         protected Cl_ParameterBase(I_LicenseDetails vrpLicense)
             : this(vrpLicense.ProgramId) { }
@@ -33,7 +26,7 @@ namespace elmeTia.Utilities.Parameter
 
         protected void InitParamWithDescription(string vrpName, string vrpDescription, object vrpDefault, E_DefaultValueType vrpType)
         {
-            vrcParametry[vrpName] = new Cl_Parametr { Opis = vrpDescription, Domyslna = vrpDefault, Rodzaj = vrpType };
+            vrcDomyslne[vrpName] = vrpDefault;
         }
 
         protected void InitAllowNullParam(string vrpName, string vrpDescription, E_DefaultValueType vrpType)
@@ -46,9 +39,8 @@ namespace elmeTia.Utilities.Parameter
         {
             get
             {
-                Cl_Parametr vrlParametr;
-                vrcParametry.TryGetValue(vrpName, out vrlParametr);
-                object vrlDomyslna = vrlParametr == null ? null : vrlParametr.Domyslna;
+                object vrlDomyslna;
+                vrcDomyslne.TryGetValue(vrpName, out vrlDomyslna);
 
                 string vrlWartosc = Pobierz(vrpName);
                 if (vrlWartosc == null)

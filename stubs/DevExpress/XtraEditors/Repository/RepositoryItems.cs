@@ -5,13 +5,30 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemCheckEdit : ISupportInitialize
+    // The settings of one editor control; the designers cast them to ISupportInitialize.
+    public abstract class RepositoryItem<TOwner> : ISupportInitialize where TOwner : Control
     {
-        private readonly CheckBox owner;
+        protected readonly TOwner owner;
 
-        internal RepositoryItemCheckEdit(CheckBox owner)
+        internal RepositoryItem(TOwner owner)
         {
             this.owner = owner;
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem<CheckBox>
+    {
+        internal RepositoryItemCheckEdit(CheckBox owner)
+            : base(owner)
+        {
         }
 
         public string Caption
@@ -28,23 +45,13 @@ namespace DevExpress.XtraEditors.Repository
             EditValueChanging?.Invoke(sender, e);
             return !e.Cancel;
         }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 
-    public class RepositoryItemTextEdit : ISupportInitialize
+    public class RepositoryItemTextEdit : RepositoryItem<TextBox>
     {
-        private readonly TextBox owner;
-
         internal RepositoryItemTextEdit(TextBox owner)
+            : base(owner)
         {
-            this.owner = owner;
         }
 
         public int MaxLength
@@ -52,23 +59,13 @@ namespace DevExpress.XtraEditors.Repository
             get { return owner.MaxLength; }
             set { owner.MaxLength = value <= 0 ? 32767 : value; }
         }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 
-    public class RepositoryItemComboBox : ISupportInitialize
+    public class RepositoryItemComboBox : RepositoryItem<ComboBox>
     {
-        private readonly ComboBox owner;
-
         internal RepositoryItemComboBox(ComboBox owner)
+            : base(owner)
         {
-            this.owner = owner;
             Buttons = new EditorButtonCollection();
         }
 
@@ -78,13 +75,5 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public EditorButtonCollection Buttons { get; private set; }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 }
