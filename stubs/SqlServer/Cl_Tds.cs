@@ -10,9 +10,7 @@ namespace SqlServerStandIn
     internal enum E_Typ
     {
         TinyInt,
-        SmallInt,
         Int,
-        BigInt,
         Bit,
         NVarChar,
         VarBinary,
@@ -53,11 +51,6 @@ namespace SqlServerStandIn
             return UShort() | (UShort() << 16);
         }
 
-        public long Long()
-        {
-            return (uint)Int() | ((long)Int() << 32);
-        }
-
         public byte[] Bajty(int vrpIle)
         {
             byte[] vrlWynik = new byte[vrpIle];
@@ -71,23 +64,6 @@ namespace SqlServerStandIn
             return Encoding.Unicode.GetString(Bajty(vrpZnakow * 2));
         }
 
-        // Value of a PLP (max) type: total length, chunks, zero terminator; null for PLP NULL.
-        public byte[] Plp()
-        {
-            long vrlDlugosc = Long();
-            if (vrlDlugosc == -1)
-            {
-                return null;
-            }
-            MemoryStream vrlBufor = new MemoryStream();
-            int vrlKawalek;
-            while ((vrlKawalek = Int()) != 0)
-            {
-                vrlBufor.Write(Bajty(vrlKawalek), 0, vrlKawalek);
-            }
-            return vrlBufor.ToArray();
-        }
-
         // One RPC parameter: name, status flags, TYPE_INFO and value.
         public Cl_Parametr Parametr()
         {
@@ -98,10 +74,6 @@ namespace SqlServerStandIn
             byte[] vrlDane;
             switch (vrlTyp)
             {
-                case 0x38:
-                    vrlPar.Typ = E_Typ.Int;
-                    vrlPar.Wartosc = Int();
-                    break;
                 case 0x26:
                     vrlPar.Typ = TypCalkowity(Bajt());
                     vrlPar.Wartosc = Calkowita(Bajt());
@@ -111,16 +83,12 @@ namespace SqlServerStandIn
                     vrlPar.Typ = E_Typ.Bit;
                     vrlPar.Wartosc = Bajt() == 0 ? null : (object)(Bajt() != 0);
                     break;
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF:
-                    bool vrlMax = UShort() == 0xFFFF;
+                case 0xE7: case 0xA7:
+                    UShort();
                     byte[] vrlKolacja = Bajty(5);
-                    vrlDane = vrlMax ? Plp() : KrotkieDane();
+                    vrlDane = KrotkieDane();
                     vrlPar.Typ = E_Typ.NVarChar;
                     vrlPar.Wartosc = vrlDane == null ? null : Kodowanie(vrlTyp, vrlKolacja).GetString(vrlDane);
-                    break;
-                case 0xA5: case 0xAD:
-                    vrlPar.Typ = E_Typ.VarBinary;
-                    vrlPar.Wartosc = UShort() == 0xFFFF ? Plp() : KrotkieDane();
                     break;
                 case 0x22:
                     Int();
@@ -142,7 +110,7 @@ namespace SqlServerStandIn
 
         private static E_Typ TypCalkowity(int vrpRozmiar)
         {
-            return vrpRozmiar == 1 ? E_Typ.TinyInt : vrpRozmiar == 2 ? E_Typ.SmallInt : vrpRozmiar == 8 ? E_Typ.BigInt : E_Typ.Int;
+            return vrpRozmiar == 1 ? E_Typ.TinyInt : E_Typ.Int;
         }
 
         private object Calkowita(int vrpRozmiar)
@@ -151,24 +119,21 @@ namespace SqlServerStandIn
             {
                 case 0: return null;
                 case 1: return (byte)Bajt();
-                case 2: return (short)UShort();
-                case 4: return Int();
-                default: return Long();
+                default: return Int();
             }
         }
 
         // NCHAR/NVARCHAR are UTF-16; CHAR/VARCHAR use the code page of the collation's LCID.
         private static Encoding Kodowanie(int vrpTyp, byte[] vrpKolacja)
         {
-            if (vrpTyp == 0xE7 || vrpTyp == 0xEF)
+            if (vrpTyp == 0xE7)
             {
                 return Encoding.Unicode;
             }
             try
             {
                 int vrlLcid = vrpKolacja[0] | (vrpKolacja[1] << 8) | ((vrpKolacja[2] & 0x0F) << 16);
-                int vrlStrona = vrpKolacja[4] != 0 ? 1252 : CultureInfo.GetCultureInfo(vrlLcid).TextInfo.ANSICodePage;
-                return Encoding.GetEncoding(vrlStrona);
+                return Encoding.GetEncoding(CultureInfo.GetCultureInfo(vrlLcid).TextInfo.ANSICodePage);
             }
             catch (Exception)
             {
@@ -355,7 +320,7 @@ namespace SqlServerStandIn
 
         private static int RozmiarCalkowitej(E_Typ vrpTyp)
         {
-            return vrpTyp == E_Typ.TinyInt ? 1 : vrpTyp == E_Typ.SmallInt ? 2 : vrpTyp == E_Typ.BigInt ? 8 : 4;
+            return vrpTyp == E_Typ.TinyInt ? 1 : 4;
         }
 
         private void Wartosc(E_Typ vrpTyp, object vrpWartosc)

@@ -48,12 +48,6 @@ namespace SqlServerStandIn
                         case 0x03:
                             Rpc(vrlKomunikat, vrlOdpowiedz);
                             break;
-                        case 0x06:
-                            vrlOdpowiedz.Done(0xFD, 0x20, 0, 0);
-                            break;
-                        default:
-                            vrlOdpowiedz.Done(0xFD, 0, 0, 0);
-                            break;
                     }
                     Wyslij(vrlOdpowiedz.Dane());
                     vrcRozmiarPakietu = vrcNowyRozmiar;
@@ -94,12 +88,7 @@ namespace SqlServerStandIn
                     return null;
                 }
                 vrlKomunikat.Write(vrlDane, 0, vrlDane.Length);
-                if ((vrlNaglowek[1] & 0x02) != 0)
-                {
-                    vrlKomunikat.SetLength(0);
-                    vrpTyp = -1;
-                }
-                else if ((vrlNaglowek[1] & 0x01) != 0)
+                if ((vrlNaglowek[1] & 0x01) != 0)
                 {
                     return vrlKomunikat.ToArray();
                 }
@@ -191,7 +180,7 @@ namespace SqlServerStandIn
             vrcNowyRozmiar = vrlRozmiar;
         }
 
-        // RPC request: ALL_HEADERS, procedure name (or ProcID), option flags, parameters.
+        // RPC request: ALL_HEADERS, procedure name, option flags, parameters.
         private void Rpc(byte[] vrpKomunikat, Cl_TdsZapis vrpOdpowiedz)
         {
             Cl_TdsOdczyt vrlOdczyt = new Cl_TdsOdczyt(vrpKomunikat);
@@ -200,8 +189,7 @@ namespace SqlServerStandIn
             try
             {
                 vrlOdczyt.Pozycja = vrlOdczyt.Int();
-                int vrlDlugoscNazwy = vrlOdczyt.UShort();
-                vrlNazwa = vrlDlugoscNazwy == 0xFFFF ? "#" + vrlOdczyt.UShort() : vrlOdczyt.Tekst(vrlDlugoscNazwy);
+                vrlNazwa = vrlOdczyt.Tekst(vrlOdczyt.UShort());
                 vrlOdczyt.UShort();
                 while (vrlOdczyt.Pozycja < vrpKomunikat.Length)
                 {
@@ -219,11 +207,6 @@ namespace SqlServerStandIn
 
         private void Wykonaj(string vrpNazwa, List<Cl_Parametr> vrpParametry, Cl_TdsZapis vrpOdpowiedz)
         {
-            if (vrpNazwa.StartsWith("#", StringComparison.Ordinal))
-            {
-                vrpOdpowiedz.Done(0xFE, 0, 0, 0);
-                return;
-            }
             Cl_Wynik vrlWynik;
             try
             {

@@ -3,7 +3,6 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
-        True,
         False,
         Default
     }

@@ -7,10 +7,7 @@ namespace DevExpress.XtraBars
 {
     public enum BarItemVisibility
     {
-        Always,
-        Never,
-        OnlyInCustomizing,
-        OnlyInRuntime
+        Always
     }
 
     public class ItemClickEventArgs : EventArgs
@@ -63,10 +60,6 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
-    {
-    }
-
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
@@ -82,11 +75,8 @@ namespace DevExpress.XtraBars
                 }
                 isChecked = value;
                 Changed(false);
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
             }
         }
-
-        public event ItemClickEventHandler CheckedChanged;
 
         /// <summary>Toggles Checked, then raises ItemClick.</summary>
         public override void PerformClick()
@@ -98,23 +88,7 @@ namespace DevExpress.XtraBars
 
     public class BarEditItem : BarItem
     {
-        private object editValue;
-
-        public object EditValue
-        {
-            get { return editValue; }
-            set
-            {
-                if (Equals(editValue, value))
-                {
-                    return;
-                }
-                editValue = value;
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public event EventHandler EditValueChanged;
+        public object EditValue { get; private set; }
     }
 
     /// <summary>An item holding links to other items; shown as a drop-down menu entry.</summary>
@@ -140,10 +114,6 @@ namespace DevExpress.XtraBars
 
     public class LinkPersistInfo
     {
-        public LinkPersistInfo()
-        {
-        }
-
         public LinkPersistInfo(BarItem item)
         {
             Item = item;
@@ -165,18 +135,6 @@ namespace DevExpress.XtraBars
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);
-            changed();
-        }
-
-        protected override void SetItem(int index, LinkPersistInfo item)
-        {
-            base.SetItem(index, item);
-            changed();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
             changed();
         }
 

@@ -21,8 +21,6 @@ namespace DevExpress.XtraBars
 
         public string BarName { get; set; }
 
-        public string Text { get; set; }
-
         public LinksInfo LinksPersistInfo { get; private set; }
 
         public BarManager Manager { get; internal set; }
@@ -44,22 +42,6 @@ namespace DevExpress.XtraBars
             owner.OnLinksChanged(item);
         }
 
-        protected override void RemoveItem(int index)
-        {
-            this[index].Manager = null;
-            base.RemoveItem(index);
-            owner.OnLinksChanged(null);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (Bar bar in this)
-            {
-                bar.Manager = null;
-            }
-            base.ClearItems();
-            owner.OnLinksChanged(null);
-        }
     }
 
     public class BarManagerItems : Collection<BarItem>
@@ -102,15 +84,6 @@ namespace DevExpress.XtraBars
         {
             Items = new BarManagerItems(this);
             Bars = new Bars(this);
-        }
-
-        public BarManager(IContainer container)
-            : this()
-        {
-            if (container != null)
-            {
-                container.Add(this);
-            }
         }
 
         public BarManagerItems Items { get; private set; }
@@ -231,7 +204,7 @@ namespace DevExpress.XtraBars
             foreach (LinkPersistInfo link in links)
             {
                 BarItem item = link == null ? null : link.Item;
-                if (item == null || item.Visibility == BarItemVisibility.Never || item.Visibility == BarItemVisibility.OnlyInCustomizing)
+                if (item == null)
                 {
                     continue;
                 }

@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
 
         private void SetChecked(bool value)
         {
-            if (base.Checked == value || !Properties.RaiseEditValueChanging(this, base.Checked, value))
+            if (base.Checked == value || !Properties.RaiseEditValueChanging(this))
             {
                 return;
             }
@@ -46,12 +46,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemTextEdit Properties { get; private set; }
-
-        public object EditValue
-        {
-            get { return Text; }
-            set { Text = value == null ? "" : Convert.ToString(value); }
-        }
 
         public event EventHandler EditValueChanged;
 
@@ -87,7 +81,6 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return SelectedIndex >= 0 ? SelectedItem : null; }
-            set { SelectedIndex = value == null ? -1 : Items.IndexOf(value); }
         }
     }
 }

@@ -6,18 +6,8 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageLocation
     {
-        Default,
-        TopLeft,
-        TopCenter,
-        TopRight,
-        MiddleLeft,
         MiddleCenter,
-        MiddleRight,
-        BottomLeft,
-        BottomCenter,
-        BottomRight,
-        AboveText,
-        BelowText
+        AboveText
     }
 
     public class SimpleButton : Button

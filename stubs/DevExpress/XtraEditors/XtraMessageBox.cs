@@ -42,7 +42,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>The message box window: Text is the caption, MessageLabel ("lblText") the message, Buttons the answers.</summary>
+    /// <summary>The message box window: Text is the caption, MessageLabel ("lblText") the message, one button per answer.</summary>
     public class XtraMessageBoxForm : XtraForm
     {
         private const int ButtonWidth = 80;
@@ -53,7 +53,6 @@ namespace DevExpress.XtraEditors
         public XtraMessageBoxForm(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
             Text = caption ?? "";
-            MessageIcon = icon;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -93,12 +92,12 @@ namespace DevExpress.XtraEditors
             }
             ClientSize = new Size(width, top + ButtonHeight + 12);
 
-            int index = defaultButton == MessageBoxDefaultButton.Button3 ? 2 : defaultButton == MessageBoxDefaultButton.Button2 ? 1 : 0;
+            int index = defaultButton == MessageBoxDefaultButton.Button2 ? 1 : 0;
             this.defaultButton = this.buttons[Math.Min(index, this.buttons.Length - 1)];
             AcceptButton = this.defaultButton;
             foreach (SimpleButton b in this.buttons)
             {
-                if (b.DialogResult == DialogResult.Cancel || (this.buttons.Length == 1 && b.DialogResult == DialogResult.OK))
+                if (this.buttons.Length == 1 && b.DialogResult == DialogResult.OK)
                 {
                     CancelButton = b;
                 }
@@ -112,13 +111,6 @@ namespace DevExpress.XtraEditors
             get { return MessageLabel.Text; }
         }
 
-        public MessageBoxIcon MessageIcon { get; private set; }
-
-        public SimpleButton[] Buttons
-        {
-            get { return (SimpleButton[])buttons.Clone(); }
-        }
-
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
@@ -129,16 +121,8 @@ namespace DevExpress.XtraEditors
         {
             switch (buttons)
             {
-                case MessageBoxButtons.OKCancel:
-                    return new[] { DialogResult.OK, DialogResult.Cancel };
-                case MessageBoxButtons.AbortRetryIgnore:
-                    return new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                case MessageBoxButtons.YesNoCancel:
-                    return new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
                 case MessageBoxButtons.YesNo:
                     return new[] { DialogResult.Yes, DialogResult.No };
-                case MessageBoxButtons.RetryCancel:
-                    return new[] { DialogResult.Retry, DialogResult.Cancel };
                 default:
                     return new[] { DialogResult.OK };
             }
@@ -150,10 +134,6 @@ namespace DevExpress.XtraEditors
             {
                 case DialogResult.Yes: return "Tak";
                 case DialogResult.No: return "Nie";
-                case DialogResult.Cancel: return "Anuluj";
-                case DialogResult.Abort: return "Przerwij";
-                case DialogResult.Retry: return "Ponów";
-                case DialogResult.Ignore: return "Ignoruj";
                 default: return "OK";
             }
         }

@@ -20,20 +20,11 @@ namespace DevExpress.XtraGrid
     public enum ColumnSortMode
     {
         Default,
-        Value,
-        DisplayText,
         Custom
     }
 
     public class ViewRepositoryCollection : Collection<BaseView>
     {
-        private readonly GridControl owner;
-
-        internal ViewRepositoryCollection(GridControl owner)
-        {
-            this.owner = owner;
-        }
-
         public void AddRange(BaseView[] views)
         {
             foreach (BaseView v in views)
@@ -42,15 +33,6 @@ namespace DevExpress.XtraGrid
                 {
                     Add(v);
                 }
-            }
-        }
-
-        protected override void InsertItem(int index, BaseView item)
-        {
-            base.InsertItem(index, item);
-            if (item.GridControl == null)
-            {
-                item.GridControl = owner;
             }
         }
     }
@@ -71,7 +53,7 @@ namespace DevExpress.XtraGrid
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.UserPaint, true);
             BackColor = SystemColors.Window;
-            ViewCollection = new ViewRepositoryCollection(this);
+            ViewCollection = new ViewRepositoryCollection();
             scroll.ValueChanged += (s, e) =>
             {
                 if (topRow != scroll.Value)

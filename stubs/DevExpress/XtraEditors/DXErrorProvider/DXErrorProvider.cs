@@ -9,28 +9,13 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     {
         None,
         Default,
-        Information,
-        Warning,
-        Critical,
-        User1,
-        User2,
-        User3,
-        User4,
-        User5,
-        User6,
-        User7,
-        User8,
-        User9
+        Critical
     }
 
     public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         private readonly Dictionary<Control, KeyValuePair<string, ErrorType>> errors = new Dictionary<Control, KeyValuePair<string, ErrorType>>();
-
-        public DXErrorProvider()
-        {
-        }
 
         public DXErrorProvider(IContainer container)
         {

@@ -39,9 +39,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public event ChangingEventHandler EditValueChanging;
 
-        internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)
+        internal bool RaiseEditValueChanging(object sender)
         {
-            ChangingEventArgs e = new ChangingEventArgs(oldValue, newValue);
+            ChangingEventArgs e = new ChangingEventArgs();
             EditValueChanging?.Invoke(sender, e);
             return !e.Cancel;
         }

@@ -30,11 +30,6 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public ColumnSortMode SortMode { get; set; }
 
-        public ColumnView View
-        {
-            get { return view; }
-        }
-
         public int VisibleIndex
         {
             get
@@ -156,11 +151,6 @@ namespace DevExpress.XtraGrid.Columns
             get { return items.Count; }
         }
 
-        public GridColumn this[int index]
-        {
-            get { return items[index]; }
-        }
-
         public GridColumn this[string fieldName]
         {
             get { return ColumnByFieldName(fieldName) ?? ColumnByName(fieldName); }
@@ -187,10 +177,6 @@ namespace DevExpress.XtraGrid.Columns
             List<GridColumn> added = columns.Where(c => c != null && !items.Contains(c)).Distinct().ToList();
             foreach (GridColumn c in added)
             {
-                if (c.view != null)
-                {
-                    c.view.Columns.Remove(c);
-                }
                 items.Add(c);
                 c.view = view;
             }

@@ -96,15 +96,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void Assign(BaseView v, bool copyEvents)
         {
-            if (v == null || v == this)
-            {
-                return;
-            }
             CopyOptionsFrom(v);
-            if (copyEvents)
-            {
-                Layout += v.Layout;
-            }
         }
 
         public void SaveLayoutToStream(Stream stream)

@@ -16,23 +16,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, int listSourceRowIndex1, int listSourceRowIndex2, int result, ColumnSortOrder sortOrder)
+        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, int result)
         {
             Column = column;
             Value1 = value1;
             Value2 = value2;
-            ListSourceRowIndex1 = listSourceRowIndex1;
-            ListSourceRowIndex2 = listSourceRowIndex2;
             Result = result;
-            SortOrder = sortOrder;
         }
 
         public GridColumn Column { get; private set; }
         public object Value1 { get; private set; }
         public object Value2 { get; private set; }
-        public int ListSourceRowIndex1 { get; private set; }
-        public int ListSourceRowIndex2 { get; private set; }
-        public ColumnSortOrder SortOrder { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
@@ -182,7 +176,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     for (int i = 0; i < cols.Length; i++)
                     {
-                        int r = CompareValues(cols[i], values[i][a], values[i][b], a, b);
+                        int r = CompareValues(cols[i], values[i][a], values[i][b]);
                         if (r != 0)
                         {
                             return cols[i].sortOrder == ColumnSortOrder.Descending ? -r : r;
@@ -232,14 +226,12 @@ namespace DevExpress.XtraGrid.Views.Base
             Array.Copy(tmp, from, a, from, to - from);
         }
 
-        private int CompareValues(GridColumn col, object v1, object v2, int row1, int row2)
+        private int CompareValues(GridColumn col, object v1, object v2)
         {
-            int result = col.SortMode == ColumnSortMode.DisplayText
-                ? string.Compare(GridControl.FormatValue(v1), GridControl.FormatValue(v2), StringComparison.CurrentCulture)
-                : DefaultCompare(v1, v2);
+            int result = DefaultCompare(v1, v2);
             if (col.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(col, v1, v2, row1, row2, result, col.sortOrder);
+                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(col, v1, v2, result);
                 CustomColumnSort(this, e);
                 if (e.Handled)
                 {
@@ -394,12 +386,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override void Assign(BaseView v, bool copyEvents)
         {
-            ColumnView source = v as ColumnView;
-            if (source == null || source == this)
-            {
-                base.Assign(v, copyEvents);
-                return;
-            }
+            ColumnView source = (ColumnView)v;
             layoutLock++;
             try
             {
@@ -422,10 +409,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     copies[sourceColumns.IndexOf(c)].SortOrder = c.sortOrder;
                 }
                 base.Assign(v, copyEvents);
-                if (copyEvents)
-                {
-                    CustomColumnSort += source.CustomColumnSort;
-                }
             }
             finally
             {
@@ -537,7 +520,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public ColumnsCustomizationForm(ColumnView view)
         {
-            View = view;
             Name = "ColumnsCustomization";
             Text = "Customization";
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
@@ -555,13 +537,6 @@ namespace DevExpress.XtraGrid.Views.Base
             list.ItemCheck += OnItemCheck;
             view.Layout += OnViewLayout;
             FormClosed += (s, e) => view.Layout -= OnViewLayout;
-        }
-
-        public ColumnView View { get; private set; }
-
-        public CheckedListBox ColumnList
-        {
-            get { return list; }
         }
 
         private void OnItemCheck(object sender, ItemCheckEventArgs e)

@@ -79,7 +79,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 bool inHeader;
                 GridColumn column;
                 info.RowHandle = GridControl.HitTest(pt, out column, out inHeader);
-                info.Column = column;
             }
             return info;
         }
@@ -91,6 +90,5 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public class GridHitInfo
     {
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
-        public GridColumn Column { get; internal set; }
     }
 }
