@@ -22,8 +22,6 @@ namespace ProductionCommon.Example
             grvZlecenia = new GridView { Name = "grvZlecenia" };
             grcZlecenia = new Cl_ViewGrid { Name = "grcZlecenia", Dock = DockStyle.Fill, ProgramId = 26 };
             grcZlecenia.MainView = grvZlecenia;
-            grcZlecenia.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { grvZlecenia });
-            grvZlecenia.GridControl = grcZlecenia;
 
             grvZlecenia.Columns.AddRange(new GridColumn[]
             {

@@ -96,13 +96,7 @@ namespace DevExpress.XtraBars
     {
         public BarLinkContainerItem()
         {
-            LinksPersistInfo = new LinksInfo(() =>
-            {
-                if (Manager != null)
-                {
-                    Manager.OnLinksChanged(this);
-                }
-            });
+            LinksPersistInfo = new LinksInfo(() => Manager, this);
         }
 
         public LinksInfo LinksPersistInfo { get; private set; }
@@ -122,26 +116,37 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; set; }
     }
 
-    /// <summary>The links of a bar or container item; every change is reported to the owner.</summary>
+    /// <summary>The links of a bar or container item; every change is reported to the owner's manager, if it has one.</summary>
     public class LinksInfo : Collection<LinkPersistInfo>
     {
-        private readonly Action changed;
+        private readonly Func<BarManager> manager;
+        private readonly object owner;
 
-        internal LinksInfo(Action changed)
+        internal LinksInfo(Func<BarManager> manager, object owner)
         {
-            this.changed = changed;
+            this.manager = manager;
+            this.owner = owner;
         }
 
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);
-            changed();
+            Changed();
         }
 
         protected override void ClearItems()
         {
             base.ClearItems();
-            changed();
+            Changed();
+        }
+
+        private void Changed()
+        {
+            BarManager m = manager();
+            if (m != null)
+            {
+                m.OnLinksChanged(owner);
+            }
         }
     }
 }

@@ -10,13 +10,7 @@ namespace DevExpress.XtraBars
     {
         public Bar()
         {
-            LinksPersistInfo = new LinksInfo(() =>
-            {
-                if (Manager != null)
-                {
-                    Manager.OnLinksChanged(this);
-                }
-            });
+            LinksPersistInfo = new LinksInfo(() => Manager, this);
         }
 
         public string BarName { get; set; }
