@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using elmeTia;
 using elmeTia.Controls.ViewControl.View;
@@ -73,6 +75,17 @@ namespace ProductionCommon.Tests
                     Assert.True(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
                     Assert.False(vrlOkno.Zlecenia.Widok.Columns["zl_data"].Visible);
                 }
+            }
+
+            // Tabela zapisana bez wariantów, a zapis podstawowego się nie udaje: komunikat i ekran z układem z projektu.
+            using (Cl_Baza vrlBaza = new Cl_Baza("<Baza><Grid gr_id=\"1\" gr_nazwa=\"grcZlecenia\" gr_prid=\"26\" gr_modulId=\"2\" /></Baza>"))
+            using (Cl_Okna vrlOkna = new Cl_Okna().Komunikat(DialogResult.OK))
+            using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
+            {
+                Directory.CreateDirectory(vrlBaza.PlikDanych + ".tmp");
+                vrlOkno.Show();
+                Assert.True(vrlOkna.Wykonane);
+                Assert.True(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
             }
         }
 
@@ -144,7 +157,7 @@ namespace ProductionCommon.Tests
         [Fact]
         public void ListaUstawiaBiezacyIUsuwaDopieroPoPotwierdzeniu()
         {
-            using (new Cl_Baza())
+            using (Cl_Baza vrlBaza = new Cl_Baza())
             using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
             using (Cl_Okna vrlOkna = new Cl_Okna())
             {
@@ -161,12 +174,22 @@ namespace ProductionCommon.Tests
                     .Komunikat(DialogResult.No)
                     .Gdy<Frm_WariantLista>(l => Cl_Okna.Kliknij(l, "btnWariantUsun"))
                     .Komunikat(DialogResult.Yes)
+                    .Gdy<Frm_WariantLista>(l =>
+                    {
+                        // Usunięcia baza nie zapisze: użytkownik dostaje komunikat błędu.
+                        Directory.CreateDirectory(vrlBaza.PlikDanych + ".tmp");
+                        Zaznacz(l, "Bez kontrahenta");
+                        Cl_Okna.Kliknij(l, "btnWariantUsun");
+                    })
+                    .Komunikat(DialogResult.Yes)
+                    .Komunikat(DialogResult.OK)
                     .Gdy<Frm_WariantLista>(l => l.Close());
 
                 vrlOkno.Zlecenia.PokazEdytorWariantow();
 
                 Assert.True(vrlOkna.Wykonane);
-                Assert.Equal(new[] { "Czy na pewno usunąć\nwybrany wariant?", "Czy na pewno usunąć\nwybrany wariant?" }, vrlOkna.Komunikaty);
+                Assert.Equal(new[] { "Czy na pewno usunąć\nwybrany wariant?", "Czy na pewno usunąć\nwybrany wariant?", "Czy na pewno usunąć\nwybrany wariant?" }, vrlOkna.Komunikaty.Take(3));
+                Assert.Contains("dane.xml.tmp", vrlOkna.Komunikaty[3]);
                 Assert.Equal(new[] { "Podstawowy", "Bez kontrahenta" }, Nazwy());
                 Assert.Equal("Warianty(Bez kontrahenta)", vrlOkno.Warianty.Caption);
                 Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
@@ -205,6 +228,12 @@ namespace ProductionCommon.Tests
                 Assert.Equal("Należy wpisać nazwę wariantu", vrlBlad);
                 Assert.Equal(new[] { "Nie zapisano zmian w wariancie. Na pewno zamknąć?" }, vrlOkna.Komunikaty);
                 Assert.Equal(new[] { "Podstawowy" }, Nazwy());
+
+                // Tabela z widokiem pasmowym też otwiera edytor.
+                GridControl vrlPasma = new GridControl { Name = "grcPasma", MainView = new BandedGridView() };
+                vrlOkna.Gdy<Frm_Wariant>(w => Cl_Okna.Kliknij(w, "btnZamknij"));
+                new Cl_Wariant((int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"], true, 1) { Grid = vrlPasma }.Dodaj();
+                Assert.True(vrlOkna.Wykonane);
             }
         }
     }

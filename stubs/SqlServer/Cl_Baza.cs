@@ -40,7 +40,7 @@ namespace SqlServerStandIn
         private static readonly CultureInfo vrcKultura = CultureInfo.InvariantCulture;
         private readonly object vrcBlokada = new object();
         private readonly string vrcPlik;
-        private readonly XDocument vrcDokument;
+        private XDocument vrcDokument;
 
         public Cl_Baza(string vrpPlik)
         {
@@ -286,24 +286,33 @@ namespace SqlServerStandIn
             return Tabela("Wariant").FirstOrDefault(e => AInt(e, "gw_id") == vrpGwId);
         }
 
-        // Writes the whole file to a temporary one and renames it over the data file.
+        // Writes the whole file to a temporary one and renames it over the data file. When that fails, the tables
+        // go back to what the file holds, as a procedure that fails leaves them.
         private void Zapisz()
         {
             string vrlTymczasowy = vrcPlik + ".tmp";
             XmlWriterSettings vrlUstawienia = new XmlWriterSettings();
             vrlUstawienia.Encoding = new UTF8Encoding(false);
             vrlUstawienia.Indent = true;
-            using (XmlWriter vrlPisarz = XmlWriter.Create(vrlTymczasowy, vrlUstawienia))
+            try
             {
-                vrcDokument.Save(vrlPisarz);
+                using (XmlWriter vrlPisarz = XmlWriter.Create(vrlTymczasowy, vrlUstawienia))
+                {
+                    vrcDokument.Save(vrlPisarz);
+                }
+                if (File.Exists(vrcPlik))
+                {
+                    File.Replace(vrlTymczasowy, vrcPlik, null);
+                }
+                else
+                {
+                    File.Move(vrlTymczasowy, vrcPlik);
+                }
             }
-            if (File.Exists(vrcPlik))
+            catch
             {
-                File.Replace(vrlTymczasowy, vrcPlik, null);
-            }
-            else
-            {
-                File.Move(vrlTymczasowy, vrcPlik);
+                vrcDokument = XDocument.Load(vrcPlik);
+                throw;
             }
         }
 

@@ -166,7 +166,7 @@ namespace elmeTia.Warianty
                                                 vrcUstawienia = Stream.GetBuffer();
 
                                                 UstawJakoPodstawowy();
-                                                ZapiszWariant(false);
+                                                if (ZapiszWariant(false) == 0) break;           //Nie zapisano wariantu podstawowego
                                             }
                                             UstawDomyslny = true;
                                         }
@@ -189,12 +189,13 @@ namespace elmeTia.Warianty
                     {
                         try
                         {
-                            PobierzPublicznyDomyslny(false);
+                            Ustaw = PobierzPublicznyDomyslny(false) != 0;
                         }
                         catch (Exception e)
                         {
                             throw e;
                         }
+                        Wyjscie = true;
                     }
                     if (Zapisz || DodajWariant) Wyjscie = true;
                 } while (!Wyjscie);
@@ -458,8 +459,9 @@ namespace elmeTia.Warianty
 
                 return vrcGwId;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                ProductionCommon.Cl_Common.Messages.Error(e.Message, E_WhitespaceCharacterType.None);
                 return 0;
             }
         }

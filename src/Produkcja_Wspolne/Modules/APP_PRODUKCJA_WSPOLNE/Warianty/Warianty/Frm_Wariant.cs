@@ -103,13 +103,13 @@ namespace elmeTia.Warianty
                     break;
             }
 
-            dataTable.Rows.Add(dataRow);
+            if (dataRow != null) dataTable.Rows.Add(dataRow);
             grcGrid.DataSource = dataTable;
 
             if (!vrpNowy) Wypelnij();
 
             if (vrcWariant.Ustawienia != null && vrcWariant.Ustawienia.Length > 0)
-                gridView.RestoreLayoutFromStream(new System.IO.MemoryStream(vrcWariant.Ustawienia));
+                grcGrid.MainView.RestoreLayoutFromStream(new System.IO.MemoryStream(vrcWariant.Ustawienia));
 
             WczytajWlasciwosci();
         }
