@@ -43,6 +43,12 @@ namespace ProductionCommon.Tests
 
         public string PlikDanych { get; private set; }
 
+        // Od tej chwili zastępnik nie zapisze pliku danych: pisze przez plik ".tmp", a w jego miejscu stoi katalog.
+        public void ZablokujZapis()
+        {
+            Directory.CreateDirectory(PlikDanych + ".tmp");
+        }
+
         public void Dispose()
         {
             SqlConnection.ClearAllPools();

@@ -25,6 +25,11 @@ namespace ProductionCommon.Tests
             return new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows.Cast<DataRow>().Select(r => (string)r["gw_nazwa"]).ToArray();
         }
 
+        private static int Podstawowy()
+        {
+            return (int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"];
+        }
+
         // Wariant zapisany tak, jak zapisuje go edytor: kopia układu ekranu z ukrytą kolumną.
         private static int DodajWariant(GridView vrpWidok, string vrpNazwa, string vrpUkryjPole, bool vrpDomyslny = false)
         {
@@ -34,8 +39,7 @@ namespace ProductionCommon.Tests
             MemoryStream vrlUklad = new MemoryStream();
             vrlWidok.SaveLayoutToStream(vrlUklad);
 
-            int vrlPodstawowy = (int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"];
-            Cl_Wariant vrlWariant = new Cl_Wariant(vrlPodstawowy, true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Domyslny = vrpDomyslny, Ustawienia = vrlUklad.GetBuffer() };
+            Cl_Wariant vrlWariant = new Cl_Wariant(Podstawowy(), true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Domyslny = vrpDomyslny, Ustawienia = vrlUklad.GetBuffer() };
             return vrlWariant.Zapisz();
         }
 
@@ -82,7 +86,7 @@ namespace ProductionCommon.Tests
             using (Cl_Okna vrlOkna = new Cl_Okna().Komunikat(DialogResult.OK))
             using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
             {
-                Directory.CreateDirectory(vrlBaza.PlikDanych + ".tmp");
+                vrlBaza.ZablokujZapis();
                 vrlOkno.Show();
                 Assert.True(vrlOkna.Wykonane);
                 Assert.True(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
@@ -177,7 +181,7 @@ namespace ProductionCommon.Tests
                     .Gdy<Frm_WariantLista>(l =>
                     {
                         // Usunięcia baza nie zapisze: użytkownik dostaje komunikat błędu.
-                        Directory.CreateDirectory(vrlBaza.PlikDanych + ".tmp");
+                        vrlBaza.ZablokujZapis();
                         Zaznacz(l, "Bez kontrahenta");
                         Cl_Okna.Kliknij(l, "btnWariantUsun");
                     })
@@ -232,7 +236,7 @@ namespace ProductionCommon.Tests
                 // Tabela z widokiem pasmowym też otwiera edytor.
                 GridControl vrlPasma = new GridControl { Name = "grcPasma", MainView = new BandedGridView() };
                 vrlOkna.Gdy<Frm_Wariant>(w => Cl_Okna.Kliknij(w, "btnZamknij"));
-                new Cl_Wariant((int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[0]["gw_id"], true, 1) { Grid = vrlPasma }.Dodaj();
+                new Cl_Wariant(Podstawowy(), true, 1) { Grid = vrlPasma }.Dodaj();
                 Assert.True(vrlOkna.Wykonane);
             }
         }
