@@ -558,31 +558,31 @@ namespace elmeTia.Warianty
         {
             if (vrpKontrolka != null)
             {
-                string Caption = (vrpKontrolka as DevExpress.XtraBars.BarItem).Caption;
+                string Caption = vrpKontrolka.Caption;
                 if (Caption.Contains("("))
                 {
-                    Caption = (vrpKontrolka as DevExpress.XtraBars.BarItem).Caption.Remove((vrpKontrolka as DevExpress.XtraBars.BarItem).Caption.LastIndexOf('('));
+                    Caption = vrpKontrolka.Caption.Remove(vrpKontrolka.Caption.LastIndexOf('('));
                 }
-                (vrpKontrolka as DevExpress.XtraBars.BarItem).Caption = Caption + "(" + vrcNazwa + ")";
+                vrpKontrolka.Caption = Caption + "(" + vrcNazwa + ")";
 
-                (vrpKontrolka as DevExpress.XtraBars.BarItem).Manager.BeginInit();
+                vrpKontrolka.Manager.BeginInit();
 
                 PobierzWarianty();
                 foreach (DevExpress.XtraBars.BarCheckItem Item in vrcWariantyBarItem)
                 {
-                    (vrpKontrolka as DevExpress.XtraBars.BarItem).Manager.Items.Remove(Item);
+                    vrpKontrolka.Manager.Items.Remove(Item);
                 }
                 vrcWariantyBarItem.Clear();
-                (vrpKontrolka as DevExpress.XtraBars.BarLinkContainerItem).LinksPersistInfo.Clear();
+                vrpKontrolka.LinksPersistInfo.Clear();
                 if (vrpOpcjaNowy)
                 {
                     DevExpress.XtraBars.BarCheckItem frmItem = new DevExpress.XtraBars.BarCheckItem();
-                    frmItem.Caption = (string)"(Nowy)";
+                    frmItem.Caption = "(Nowy)";
                     frmItem.Id = 0;
                     frmItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(frmItem_ItemClick);
                     vrcWariantyBarItem.Add(frmItem);
-                    (vrpKontrolka as DevExpress.XtraBars.BarItem).Manager.Items.Add(frmItem);
-                    (vrpKontrolka as DevExpress.XtraBars.BarLinkContainerItem).LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(frmItem));
+                    vrpKontrolka.Manager.Items.Add(frmItem);
+                    vrpKontrolka.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(frmItem));
                 }
                 foreach (DataRow Row in vrcWariantDT.Rows)
                 {
@@ -598,12 +598,12 @@ namespace elmeTia.Warianty
                     if (Pokaz == 1)
                     {
                         vrcWariantyBarItem.Add(frmItem);
-                        (vrpKontrolka as DevExpress.XtraBars.BarItem).Manager.Items.Add(frmItem);
-                        (vrpKontrolka as DevExpress.XtraBars.BarLinkContainerItem).LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(frmItem));
+                        vrpKontrolka.Manager.Items.Add(frmItem);
+                        vrpKontrolka.LinksPersistInfo.Add(new DevExpress.XtraBars.LinkPersistInfo(frmItem));
                     }
                 }
 
-                (vrpKontrolka as DevExpress.XtraBars.BarItem).Manager.EndInit();
+                vrpKontrolka.Manager.EndInit();
             }
         }
 
@@ -653,8 +653,8 @@ namespace elmeTia.Warianty
                     {
                         if (Item.Id == vrcGwId)
                         {
-                            (vrcKontrolkaWariantow as DevExpress.XtraBars.BarItem).Caption = (vrcKontrolkaWariantow as DevExpress.XtraBars.BarItem).Caption.Remove((vrcKontrolkaWariantow as DevExpress.XtraBars.BarItem).Caption.IndexOf('('));
-                            (vrcKontrolkaWariantow as DevExpress.XtraBars.BarItem).Caption += "(" + vrcNazwa + ")";
+                            vrcKontrolkaWariantow.Caption = vrcKontrolkaWariantow.Caption.Remove(vrcKontrolkaWariantow.Caption.IndexOf('('));
+                            vrcKontrolkaWariantow.Caption += "(" + vrcNazwa + ")";
                             Item.Checked = true;
                             return;
                         }
