@@ -82,8 +82,8 @@ namespace elmeTia.Warianty
                     vrcSymbol = SQL_Reader.GetString(2);
                     vrcNazwa = SQL_Reader.GetString(3);
                     vrcOpis = SQL_Reader.GetString(4);
-                    if (Convert.ToInt32(SQL_Reader.GetValue(7)) == 1) vrcTyp = 1;
-                    else if (Convert.ToInt32(SQL_Reader.GetValue(7)) == 2) vrcTyp = 2;
+                    if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Prywatny) vrcTyp = (byte)WariantTyp.Prywatny;
+                    else if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Publiczny) vrcTyp = (byte)WariantTyp.Publiczny;
                     vrcDomyslny = SQL_Reader.GetBoolean(8);
                     vrcPodstawowy = SQL_Reader.GetBoolean(9);
                     vrcUstawienia = SQL_Reader.GetSqlBytes(5).Value;
@@ -270,7 +270,7 @@ namespace elmeTia.Warianty
             vrcOpis = "Wariant podstawowy";
             vrcDomyslny = true;
             vrcPodstawowy = true;
-            vrcTyp = 2;
+            vrcTyp = (byte)WariantTyp.Publiczny;
         }
 
         private void UstawJakoNowy()
@@ -290,7 +290,7 @@ namespace elmeTia.Warianty
             PobierzWarianty();
             foreach (DataRow Wariant in vrcWariantDT.Rows)
             {
-                if (Convert.ToInt16(Wariant["gw_typ"]) == 2
+                if (Convert.ToInt16(Wariant["gw_typ"]) == (int)WariantTyp.Publiczny
                     && Convert.ToBoolean(Wariant["gw_domyslny"]) == true
                     && Convert.ToBoolean(Wariant["gw_podstawowy"]) == false
                     && vrpPodstawowy == false)
@@ -358,7 +358,7 @@ namespace elmeTia.Warianty
                                                     SQL_Reader.GetString(4),
                                                     SQL_Reader.GetString(5),
                                                     Convert.ToInt16(SQL_Reader.GetValue(8)),
-                                                    Convert.ToInt16(SQL_Reader.GetValue(8)) == 1 ? "Pryw." : "Publ.",
+                                                    Convert.ToInt16(SQL_Reader.GetValue(8)) == (int)WariantTyp.Prywatny ? "Pryw." : "Publ.",
                                                     SQL_Reader.GetBoolean(10),
                                                     SQL_Reader.GetBoolean(9),
                                                     SQL_Reader.GetBoolean(11)
@@ -435,8 +435,8 @@ namespace elmeTia.Warianty
                 SQL_Command.Parameters["@gw_opis"].Value = vrcOpis;
                 SQL_Command.Parameters["@gw_grid"].Value = vrcUstawienia;
 
-                if (vrcTyp == 2) SQL_Command.Parameters["@gw_uz_id"].Value = 0;
-                else if (vrcTyp == 1) SQL_Command.Parameters["@gw_uz_id"].Value = vrcUzId;
+                if (vrcTyp == (int)WariantTyp.Publiczny) SQL_Command.Parameters["@gw_uz_id"].Value = 0;
+                else if (vrcTyp == (int)WariantTyp.Prywatny) SQL_Command.Parameters["@gw_uz_id"].Value = vrcUzId;
                 else SQL_Command.Parameters["@gw_uz_id"].Value = 0;
 
                 SQL_Command.Parameters["@gw_typ"].Value = vrcTyp;

@@ -586,11 +586,11 @@ namespace elmeTia.Warianty
             vrcWariant.Opis = this.frtxtOpis.Text;
             if (this.frintZasieg.EditValue.ToString() == "Prywatny")
             {
-                vrcWariant.Typ = 1;
+                vrcWariant.Typ = (byte)WariantTyp.Prywatny;
             }
             else
             {
-                vrcWariant.Typ = 2;
+                vrcWariant.Typ = (byte)WariantTyp.Publiczny;
             }
             vrcWariant.Domyslny = this.frbitDomyslny.Checked;
             vrcWariant.Ustawienia = grid.GetBuffer();
