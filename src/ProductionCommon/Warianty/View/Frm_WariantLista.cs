@@ -12,12 +12,12 @@ namespace elmeTia.Warianty
 {
     public partial class Frm_WariantLista : Frm_BaseForm
     {
-        private Cl_Wariant vrcGrid;
+        private Cl_Wariant vrcWariant;
         private BindingSource vrcBindingSource;
 
-        public Frm_WariantLista( Cl_Wariant vrpGrid )
+        public Frm_WariantLista( Cl_Wariant vrpWariant )
         {
-            vrcGrid = vrpGrid;
+            vrcWariant = vrpWariant;
 
             InitializeComponent();
         }
@@ -30,11 +30,11 @@ namespace elmeTia.Warianty
 
         private void Zaladuj()
         {
-            if ( vrcGrid != null )
+            if ( vrcWariant != null )
             {
                 object vrlId = grvWarianty.GetRowCellValue( grvWarianty.FocusedRowHandle, grvWarianty.Columns[ "gw_id" ] );
 
-                vrcGrid.PobierzWarianty();
+                vrcWariant.PobierzWarianty();
 
                 grvWarianty.FocusedRowHandle = grvWarianty.LocateByValue( 0, grvWarianty.Columns[ "gw_id" ], vrlId );
             }
@@ -43,7 +43,7 @@ namespace elmeTia.Warianty
         private void Inicjuj()
         {
             vrcBindingSource = new BindingSource();
-            vrcBindingSource.DataSource = vrcGrid.PobierzWarianty();
+            vrcBindingSource.DataSource = vrcWariant.PobierzWarianty();
 
             grcWarianty.DataSource = vrcBindingSource;
         }
@@ -137,7 +137,7 @@ namespace elmeTia.Warianty
 
         private void Pokaz( int vrpGwId, bool vrpNowy )
         {
-            Cl_Wariant vrlWariant = new Cl_Wariant( vrpGwId, vrpNowy, Cl_ProgramProperties.User.Id ) { Grid = vrcGrid.Grid };
+            Cl_Wariant vrlWariant = new Cl_Wariant( vrpGwId, vrpNowy, Cl_ProgramProperties.User.Id ) { Grid = vrcWariant.Grid };
             if ( vrpNowy )
             {
                 vrlWariant.Dodaj();
@@ -211,7 +211,7 @@ namespace elmeTia.Warianty
             {
                 int vrlGwId = ( int ) ( ( System.Data.DataRowView ) vrcBindingSource.Current ).Row[ "gw_id" ];
                 Cl_Wariant vrlWariant = new Cl_Wariant( vrlGwId, false, Cl_ProgramProperties.User.Id );
-                vrcGrid.UstawBiezacyWariant( vrlGwId, true );
+                vrcWariant.UstawBiezacyWariant( vrlGwId, true );
 
                 Zaladuj();
             }

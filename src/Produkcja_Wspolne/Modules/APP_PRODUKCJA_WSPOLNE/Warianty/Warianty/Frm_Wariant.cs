@@ -557,7 +557,7 @@ namespace elmeTia.Warianty
 
         private Boolean Zapisz()
         {
-            Int32 version;
+            Int32 gwId;
             if (vrcNowy)
             {
                 foreach (DataRow row in vrcWariant.PobierzWarianty().Rows)
@@ -569,17 +569,17 @@ namespace elmeTia.Warianty
                         return false;
                     }
                 }
-                version = -1;
+                gwId = -1;
             }
             else
             {
-                version = vrcGwId;
+                gwId = vrcGwId;
             }
 
             if (!vrcZmieniony && DevExpress.XtraEditors.XtraMessageBox.Show("Zapisanie ustawień tabeli doprowadzi do nadpisania dotychczasowych ustawień.\nNa pewno kontynuować?", this.Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) return false;
 
-            System.IO.MemoryStream grid = new System.IO.MemoryStream();
-            grcGrid.MainView.SaveLayoutToStream(grid);
+            System.IO.MemoryStream stream = new System.IO.MemoryStream();
+            grcGrid.MainView.SaveLayoutToStream(stream);
 
             vrcWariant.Symbol = "";
             vrcWariant.Nazwa = this.frtxtNazwa.Text;
@@ -593,11 +593,11 @@ namespace elmeTia.Warianty
                 vrcWariant.Typ = (byte)WariantTyp.Publiczny;
             }
             vrcWariant.Domyslny = this.frbitDomyslny.Checked;
-            vrcWariant.Ustawienia = grid.GetBuffer();
+            vrcWariant.Ustawienia = stream.GetBuffer();
 
-            if ((version = vrcWariant.Zapisz()) != 0)
+            if ((gwId = vrcWariant.Zapisz()) != 0)
             {
-                vrcGwId = version;
+                vrcGwId = gwId;
                 vrcZmieniony = false;
                 vrcNowy = false;
                 epvError.ClearErrors();
