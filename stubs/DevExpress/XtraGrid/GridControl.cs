@@ -76,7 +76,7 @@ namespace DevExpress.XtraGrid
                 {
                     return;
                 }
-                ColumnView old = mainView as ColumnView;
+                ColumnView old = View;
                 mainView = value;
                 topRow = 0;
                 if (old != null)
@@ -423,7 +423,7 @@ namespace DevExpress.XtraGrid
                         using (Graphics g = Graphics.FromImage(page))
                         {
                             g.Clear(Color.White);
-                            e = new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), doc.DefaultPageSettings);
+                            e = new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(Point.Empty, page.Size), doc.DefaultPageSettings);
                             OnPrintPage(doc, e);
                         }
                         pages.Controls.Add(new PictureBox { Image = page, Size = page.Size, BorderStyle = BorderStyle.FixedSingle });
@@ -441,7 +441,7 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
-            int rowHeight = Font.Height + 6, headerHeight = Font.Height + 8;
+            int rowHeight = RowHeight, headerHeight = HeaderHeight;
             Rectangle area = e.MarginBounds;
             int rows = Math.Max(1, (area.Height - headerHeight) / rowHeight);
             DrawTable(e.Graphics, Font, view, area, headerHeight, rowHeight, printRow, rows, false);

@@ -154,7 +154,7 @@ namespace DevExpress.XtraGrid.Views.Base
                             XmlAttribute a = e.Attributes[p.Name];
                             if (a != null)
                             {
-                                object value = p.PropertyType == typeof(bool) ? (object)bool.Parse(a.Value) : Enum.Parse(typeof(DefaultBoolean), a.Value);
+                                object value = p.PropertyType == typeof(bool) ? bool.Parse(a.Value) : Enum.Parse(typeof(DefaultBoolean), a.Value);
                                 p.SetValue(target, value, null);
                             }
                         }

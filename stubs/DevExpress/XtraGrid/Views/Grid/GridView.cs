@@ -76,9 +76,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridHitInfo info = new GridHitInfo();
             if (IsMainView)
             {
-                bool inHeader;
-                GridColumn column;
-                info.RowHandle = GridControl.HitTest(pt, out column, out inHeader);
+                info.RowHandle = GridControl.HitTest(pt, out _, out _);
             }
             return info;
         }
