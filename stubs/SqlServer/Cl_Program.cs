@@ -23,12 +23,12 @@ namespace SqlServerStandIn
             vrlPort = ((IPEndPoint)vrlNasluch.LocalEndpoint).Port;
             Console.WriteLine("listening on 127.0.0.1:" + vrlPort.ToString(CultureInfo.InvariantCulture));
             Console.Out.Flush();
-            int vrlNumer = 50;
+            int vrlSpid = 50;
             while (true)
             {
                 TcpClient vrlKlient = vrlNasluch.AcceptTcpClient();
-                vrlNumer = vrlNumer >= 30000 ? 51 : vrlNumer + 1;
-                Cl_TdsPolaczenie vrlPolaczenie = new Cl_TdsPolaczenie(vrlKlient, vrlBaza, vrlNumer);
+                vrlSpid = vrlSpid >= 30000 ? 51 : vrlSpid + 1;
+                Cl_TdsPolaczenie vrlPolaczenie = new Cl_TdsPolaczenie(vrlKlient, vrlBaza, vrlSpid);
                 Thread vrlWatek = new Thread(vrlPolaczenie.Obsluz);
                 vrlWatek.IsBackground = true;
                 vrlWatek.Start();

@@ -101,12 +101,12 @@ namespace SqlServerStandIn
             int vrlPrzeczytano = 0;
             while (vrlPrzeczytano < vrlBufor.Length)
             {
-                int vrlN = vrcStrumien.Read(vrlBufor, vrlPrzeczytano, vrlBufor.Length - vrlPrzeczytano);
-                if (vrlN <= 0)
+                int vrlPorcja = vrcStrumien.Read(vrlBufor, vrlPrzeczytano, vrlBufor.Length - vrlPrzeczytano);
+                if (vrlPorcja <= 0)
                 {
                     return null;
                 }
-                vrlPrzeczytano += vrlN;
+                vrlPrzeczytano += vrlPorcja;
             }
             return vrlBufor;
         }

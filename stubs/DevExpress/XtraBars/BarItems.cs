@@ -119,12 +119,12 @@ namespace DevExpress.XtraBars
     /// <summary>The links of a bar or container item; every change is reported to the owner's manager, if it has one.</summary>
     public class LinksInfo : Collection<LinkPersistInfo>
     {
-        private readonly Func<BarManager> manager;
+        private readonly Func<BarManager> getManager;
         private readonly object owner;
 
-        internal LinksInfo(Func<BarManager> manager, object owner)
+        internal LinksInfo(Func<BarManager> getManager, object owner)
         {
-            this.manager = manager;
+            this.getManager = getManager;
             this.owner = owner;
         }
 
@@ -142,10 +142,10 @@ namespace DevExpress.XtraBars
 
         private void Changed()
         {
-            BarManager m = manager();
-            if (m != null)
+            BarManager manager = getManager();
+            if (manager != null)
             {
-                m.OnLinksChanged(owner);
+                manager.OnLinksChanged(owner);
             }
         }
     }

@@ -243,10 +243,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal static int DefaultCompare(object v1, object v2)
         {
-            bool n1 = v1 == null || v1 is DBNull, n2 = v2 == null || v2 is DBNull;
-            if (n1 || n2)
+            bool null1 = v1 == null || v1 is DBNull, null2 = v2 == null || v2 is DBNull;
+            if (null1 || null2)
             {
-                return n1 == n2 ? 0 : (n1 ? -1 : 1);
+                return null1 == null2 ? 0 : (null1 ? -1 : 1);
             }
             try
             {
@@ -308,10 +308,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private static bool ValuesEqual(object cell, object value)
         {
-            bool n1 = cell == null || cell is DBNull, n2 = value == null || value is DBNull;
-            if (n1 || n2)
+            bool null1 = cell == null || cell is DBNull, null2 = value == null || value is DBNull;
+            if (null1 || null2)
             {
-                return n1 && n2;
+                return null1 && null2;
             }
             if (cell.Equals(value))
             {
@@ -394,13 +394,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 List<GridColumn> copies = new List<GridColumn>();
                 foreach (GridColumn c in source.Columns)
                 {
-                    GridColumn n = new GridColumn { Name = c.Name, FieldName = c.FieldName, Caption = c.Caption, SortMode = c.SortMode };
-                    n.MinWidth = c.MinWidth;
-                    n.Width = c.Width;
-                    n.OptionsColumn.ReadOnly = c.OptionsColumn.ReadOnly;
-                    n.OptionsColumn.AllowSort = c.OptionsColumn.AllowSort;
-                    n.VisibleIndex = c.VisibleIndex;
-                    copies.Add(n);
+                    GridColumn copy = new GridColumn { Name = c.Name, FieldName = c.FieldName, Caption = c.Caption, SortMode = c.SortMode };
+                    copy.MinWidth = c.MinWidth;
+                    copy.Width = c.Width;
+                    copy.OptionsColumn.ReadOnly = c.OptionsColumn.ReadOnly;
+                    copy.OptionsColumn.AllowSort = c.OptionsColumn.AllowSort;
+                    copy.VisibleIndex = c.VisibleIndex;
+                    copies.Add(copy);
                 }
                 Columns.AddRange(copies.ToArray());
                 List<GridColumn> sourceColumns = source.Columns.ToList();
