@@ -7,6 +7,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using elmeTia;
@@ -39,8 +40,15 @@ namespace ProductionCommon.Tests
             MemoryStream vrlUklad = new MemoryStream();
             vrlWidok.SaveLayoutToStream(vrlUklad);
 
-            Cl_Wariant vrlWariant = new Cl_Wariant(Podstawowy(), true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Domyslny = vrpDomyslny, Ustawienia = vrlUklad.GetBuffer() };
+            Cl_Wariant vrlWariant = new Cl_Wariant(Podstawowy(), true, 1) { Nazwa = vrpNazwa, Opis = vrpNazwa, Typ = (byte)WariantTyp.Publiczny, Domyslny = vrpDomyslny, Ustawienia = vrlUklad.ToArray() };
             return vrlWariant.Zapisz();
+        }
+
+        // Układ szerokiej tabeli zapisuje się w kilku porcjach, więc bufor strumienia jest większy niż zapisany układ.
+        private static void Poszerz(GridView vrpWidok)
+        {
+            for (int vrlI = 0; vrlI < 100; vrlI++)
+                vrpWidok.Columns.Add(new GridColumn { Name = "colDodatkowa" + vrlI, FieldName = "dodatkowa" + vrlI, Visible = true, VisibleIndex = 4 + vrlI });
         }
 
         private static void Zaznacz(Frm_WariantLista vrpLista, string vrpNazwa)
@@ -56,8 +64,10 @@ namespace ProductionCommon.Tests
             {
                 using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
                 {
+                    Poszerz(vrlOkno.Zlecenia.Widok);
                     vrlOkno.Show();
                     Assert.Equal(new[] { "Podstawowy" }, Nazwy());
+                    Assert.DoesNotContain((byte)0, new Cl_Wariant(Podstawowy(), false, 1).Ustawienia);
 
                     int vrlId = DodajWariant(vrlOkno.Zlecenia.Widok, "Bez kontrahenta", "kh_nazwa");
                     new Cl_Wariant((int)E_Modul.Zlecenia, 1).UstawBiezacyWariant(vrlId, true);
@@ -125,6 +135,7 @@ namespace ProductionCommon.Tests
             using (Frm_Przyklad vrlOkno = new Frm_Przyklad())
             using (Cl_Okna vrlOkna = new Cl_Okna())
             {
+                Poszerz(vrlOkno.Zlecenia.Widok);
                 vrlOkno.Show();
                 vrlOkna.Gdy<Frm_WariantLista>(l => Cl_Okna.Kliknij(l, "btnWariantDodaj"))
                     .Gdy<Frm_Wariant>(w =>
@@ -150,6 +161,7 @@ namespace ProductionCommon.Tests
                 Assert.True(vrlOkna.Wykonane);
                 Assert.Equal(new[] { "Zapisano wariant", "Nie można usunąć wariantu podstawowego." }, vrlOkna.Komunikaty);
                 Assert.Equal(new[] { "Podstawowy", "Wąski" }, Nazwy());
+                Assert.DoesNotContain((byte)0, new Cl_Wariant((int)new Cl_Wariant((int)E_Modul.Zlecenia, 1).PobierzWarianty().Rows[1]["gw_id"], false, 1).Ustawienia);
                 Assert.Equal(2, vrlOkno.Warianty.LinksPersistInfo.Count);
                 Assert.True(((BarCheckItem)vrlOkno.Warianty.LinksPersistInfo[0].Item).Checked);
 

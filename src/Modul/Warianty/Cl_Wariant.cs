@@ -163,7 +163,7 @@ namespace elmeTia.Warianty
                                                 MemoryStream Stream = new MemoryStream();               //Pobranie danych do strumienia
                                                 vrpGrid.MainView.SaveLayoutToStream(Stream);
 
-                                                vrcUstawienia = Stream.GetBuffer();
+                                                vrcUstawienia = Stream.ToArray();
 
                                                 UstawJakoPodstawowy();
                                                 if (ZapiszWariant(false) == 0) break;           //Nie zapisano wariantu podstawowego

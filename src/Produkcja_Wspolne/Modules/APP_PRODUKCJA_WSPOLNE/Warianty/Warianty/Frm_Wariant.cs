@@ -593,7 +593,7 @@ namespace elmeTia.Warianty
                 vrcWariant.Typ = (byte)WariantTyp.Publiczny;
             }
             vrcWariant.Domyslny = this.frbitDomyslny.Checked;
-            vrcWariant.Ustawienia = stream.GetBuffer();
+            vrcWariant.Ustawienia = stream.ToArray();
 
             if ((gwId = vrcWariant.Zapisz()) != 0)
             {
