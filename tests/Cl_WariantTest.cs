@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -192,7 +193,8 @@ namespace ProductionCommon.Tests
                     .Komunikat(DialogResult.Yes)
                     .Gdy<Frm_WariantLista>(l =>
                     {
-                        // Usunięcia baza nie zapisze: użytkownik dostaje komunikat błędu.
+                        // Usunięcia baza nie zapisze: użytkownik dostaje komunikat błędu, a połączenie wraca do puli.
+                        Cl_Connection.ConnectionString += ";Max Pool Size=1;Connect Timeout=2";
                         vrlBaza.ZablokujZapis();
                         Zaznacz(l, "Bez kontrahenta");
                         Cl_Okna.Kliknij(l, "btnWariantUsun");
@@ -209,6 +211,10 @@ namespace ProductionCommon.Tests
                 Assert.Equal(new[] { "Podstawowy", "Bez kontrahenta" }, Nazwy());
                 Assert.Equal("Warianty(Bez kontrahenta)", vrlOkno.Warianty.Caption);
                 Assert.False(vrlOkno.Zlecenia.Widok.Columns["kh_nazwa"].Visible);
+
+                // Wyboru baza też nie zapisze: błąd dochodzi do wołającego, a połączenie wraca do puli.
+                Assert.ThrowsAny<SqlException>(() => new Cl_Wariant((int)E_Modul.Zlecenia, 1).UstawBiezacyWariant(Podstawowy(), true));
+                Assert.Equal(new[] { "Podstawowy", "Bez kontrahenta" }, Nazwy());
             }
         }
 

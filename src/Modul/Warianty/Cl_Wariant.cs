@@ -67,34 +67,39 @@ namespace elmeTia.Warianty
             SqlCommand SQL_Command = SQL_Connection.CreateCommand();
             SQL_Command.CommandType = CommandType.StoredProcedure;
 
-            SQL_Connection.Open();
-
-            SQL_Command.CommandText = "sp_grd_WariantPobierz";
-            SQL_Command.Parameters.Add("@gw_id", SqlDbType.Int);
-            SQL_Command.Parameters["@gw_id"].Value = vrcGwId;
-
-            SqlDataReader SQL_Reader = SQL_Command.ExecuteReader();
-            if (SQL_Reader.HasRows == true)
+            try
             {
-                while (SQL_Reader.Read())
-                {
-                    vrcGwGrId = SQL_Reader.GetInt32(1);
-                    vrcSymbol = SQL_Reader.GetString(2);
-                    vrcNazwa = SQL_Reader.GetString(3);
-                    vrcOpis = SQL_Reader.GetString(4);
-                    if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Prywatny) vrcTyp = (byte)WariantTyp.Prywatny;
-                    else if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Publiczny) vrcTyp = (byte)WariantTyp.Publiczny;
-                    vrcDomyslny = SQL_Reader.GetBoolean(8);
-                    vrcPodstawowy = SQL_Reader.GetBoolean(9);
-                    vrcUstawienia = SQL_Reader.GetSqlBytes(5).Value;
-                    vrcModulId = SQL_Reader.GetInt32(11);
-                    Odp = 1;
-                }
-            }
-            SQL_Reader.Close();
-            SQL_Command.Parameters.Clear();
+                SQL_Connection.Open();
 
-            if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+                SQL_Command.CommandText = "sp_grd_WariantPobierz";
+                SQL_Command.Parameters.Add("@gw_id", SqlDbType.Int);
+                SQL_Command.Parameters["@gw_id"].Value = vrcGwId;
+
+                SqlDataReader SQL_Reader = SQL_Command.ExecuteReader();
+                if (SQL_Reader.HasRows == true)
+                {
+                    while (SQL_Reader.Read())
+                    {
+                        vrcGwGrId = SQL_Reader.GetInt32(1);
+                        vrcSymbol = SQL_Reader.GetString(2);
+                        vrcNazwa = SQL_Reader.GetString(3);
+                        vrcOpis = SQL_Reader.GetString(4);
+                        if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Prywatny) vrcTyp = (byte)WariantTyp.Prywatny;
+                        else if (Convert.ToInt32(SQL_Reader.GetValue(7)) == (int)WariantTyp.Publiczny) vrcTyp = (byte)WariantTyp.Publiczny;
+                        vrcDomyslny = SQL_Reader.GetBoolean(8);
+                        vrcPodstawowy = SQL_Reader.GetBoolean(9);
+                        vrcUstawienia = SQL_Reader.GetSqlBytes(5).Value;
+                        vrcModulId = SQL_Reader.GetInt32(11);
+                        Odp = 1;
+                    }
+                }
+                SQL_Reader.Close();
+                SQL_Command.Parameters.Clear();
+            }
+            finally
+            {
+                if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+            }
 
             return Odp;
         }
@@ -338,33 +343,37 @@ namespace elmeTia.Warianty
             SqlCommand SQL_Command = SQL_Connection.CreateCommand();
             SQL_Command.CommandType = CommandType.StoredProcedure;
 
-            SQL_Connection.Open();
-
-            SQL_Command.CommandText = "sp_grd_WariantLista";
-            SQL_Command.Parameters.Add("@prid", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@modulId", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@uz_id", SqlDbType.Int);
-            SQL_Command.Parameters["@prid"].Value = ProductionCommon.Cl_Common.Common.CurrentLicense.ProgramId;
-            SQL_Command.Parameters["@modulId"].Value = vrcModulId;
-            SQL_Command.Parameters["@uz_id"].Value = vrcUzId;
-
-            SqlDataReader SQL_Reader = SQL_Command.ExecuteReader();
-            SQL_Command.Parameters.Clear();
-            while (SQL_Reader.Read())
+            try
             {
-                vrcWariantDT.Rows.Add(new Object[] {
-                                                    SQL_Reader.GetInt32(2),
-                                                    SQL_Reader.GetString(3),
-                                                    SQL_Reader.GetString(4),
-                                                    SQL_Reader.GetString(5),
-                                                    Convert.ToInt16(SQL_Reader.GetValue(8)),
-                                                    Convert.ToInt16(SQL_Reader.GetValue(8)) == (int)WariantTyp.Prywatny ? "Pryw." : "Publ.",
-                                                    SQL_Reader.GetBoolean(10),
-                                                    SQL_Reader.GetBoolean(9),
-                                                    SQL_Reader.GetBoolean(11)
-                });
+                SQL_Connection.Open();
+
+                SQL_Command.CommandText = "sp_grd_WariantLista";
+                SQL_Command.Parameters.Add("@prid", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@modulId", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@uz_id", SqlDbType.Int);
+                SQL_Command.Parameters["@prid"].Value = ProductionCommon.Cl_Common.Common.CurrentLicense.ProgramId;
+                SQL_Command.Parameters["@modulId"].Value = vrcModulId;
+                SQL_Command.Parameters["@uz_id"].Value = vrcUzId;
+
+                SqlDataReader SQL_Reader = SQL_Command.ExecuteReader();
+                SQL_Command.Parameters.Clear();
+                while (SQL_Reader.Read())
+                {
+                    vrcWariantDT.Rows.Add(new Object[] {
+                                                        SQL_Reader.GetInt32(2),
+                                                        SQL_Reader.GetString(3),
+                                                        SQL_Reader.GetString(4),
+                                                        SQL_Reader.GetString(5),
+                                                        Convert.ToInt16(SQL_Reader.GetValue(8)),
+                                                        Convert.ToInt16(SQL_Reader.GetValue(8)) == (int)WariantTyp.Prywatny ? "Pryw." : "Publ.",
+                                                        SQL_Reader.GetBoolean(10),
+                                                        SQL_Reader.GetBoolean(9),
+                                                        SQL_Reader.GetBoolean(11)
+                    });
+                }
+                SQL_Reader.Close();
             }
-            SQL_Reader.Close();
+            finally
             {
                 if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
             }
@@ -380,19 +389,24 @@ namespace elmeTia.Warianty
             SQL_Command.CommandType = CommandType.StoredProcedure;
             SQL_Command.CommandText = "sp_grd_GridZapisz";
 
-            SQL_Command.Parameters.Add("@gr_id", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@gr_nazwa", SqlDbType.NVarChar, 50);
-            SQL_Command.Parameters.Add("@gr_prid", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@gr_modulId", SqlDbType.Int);
-            SQL_Command.Parameters["@gr_id"].Direction = ParameterDirection.Output;
-            SQL_Command.Parameters["@gr_nazwa"].Value = vrcGrid.Name;
-            SQL_Command.Parameters["@gr_prid"].Value = ProductionCommon.Cl_Common.Common.CurrentLicense.ProgramId;
-            SQL_Command.Parameters["@gr_modulId"].Value = vrcModulId;
+            try
+            {
+                SQL_Command.Parameters.Add("@gr_id", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@gr_nazwa", SqlDbType.NVarChar, 50);
+                SQL_Command.Parameters.Add("@gr_prid", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@gr_modulId", SqlDbType.Int);
+                SQL_Command.Parameters["@gr_id"].Direction = ParameterDirection.Output;
+                SQL_Command.Parameters["@gr_nazwa"].Value = vrcGrid.Name;
+                SQL_Command.Parameters["@gr_prid"].Value = ProductionCommon.Cl_Common.Common.CurrentLicense.ProgramId;
+                SQL_Command.Parameters["@gr_modulId"].Value = vrcModulId;
 
-            SQL_Command.ExecuteNonQuery();
-            vrcGwGrId = (int)SQL_Command.Parameters["@gr_id"].Value;
-
-            if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+                SQL_Command.ExecuteNonQuery();
+                vrcGwGrId = (int)SQL_Command.Parameters["@gr_id"].Value;
+            }
+            finally
+            {
+                if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+            }
         }
 
         public int Zapisz()
@@ -464,6 +478,10 @@ namespace elmeTia.Warianty
                 ProductionCommon.Cl_Common.Messages.Error(e.Message, E_WhitespaceCharacterType.None);
                 return 0;
             }
+            finally
+            {
+                if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+            }
         }
 
         private int ZapiszWariantWybrany()
@@ -475,16 +493,21 @@ namespace elmeTia.Warianty
             SQL_Command.CommandType = CommandType.StoredProcedure;
             SQL_Command.CommandText = "sp_grd_WariantWybranyZapisz";
 
-            SQL_Command.Parameters.Add("@ww_gr_id", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@ww_gw_id", SqlDbType.Int);
-            SQL_Command.Parameters.Add("@ww_uz_id", SqlDbType.Int);
+            try
+            {
+                SQL_Command.Parameters.Add("@ww_gr_id", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@ww_gw_id", SqlDbType.Int);
+                SQL_Command.Parameters.Add("@ww_uz_id", SqlDbType.Int);
 
-            SQL_Command.Parameters["@ww_gr_id"].Value = vrcGwGrId;
-            SQL_Command.Parameters["@ww_gw_id"].Value = vrcGwId;
-            SQL_Command.Parameters["@ww_uz_id"].Value = vrcUzId;
-            SQL_Command.ExecuteNonQuery();
-
-            if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+                SQL_Command.Parameters["@ww_gr_id"].Value = vrcGwGrId;
+                SQL_Command.Parameters["@ww_gw_id"].Value = vrcGwId;
+                SQL_Command.Parameters["@ww_uz_id"].Value = vrcUzId;
+                SQL_Command.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (SQL_Connection.State == ConnectionState.Open) SQL_Connection.Close();
+            }
             SQL_Command.Parameters.Clear();
             return 0;
         }
